@@ -37,8 +37,9 @@ public class SiteFixture : IDisposable
 
     public string Sql(string sql) => Run("sqlite3", Path.Combine(Site, "App_Data", "AddressList.db"), sql).Trim();
 
-    public void AddContact(string name, string field = "fTel", string value = "") =>
-        Sql($"insert into tAddressList (fName, {field}) values ('{name}', '{value}')");
+    // Returns the new contact's fid.
+    public string AddContact(string name, string field, string value) =>
+        Sql($"insert into tAddressList (fName, {field}) values ('{name}', '{value}'); select last_insert_rowid();");
 
     public Browser NewBrowser() => new Browser(BaseUrl);
 

@@ -1,4 +1,8 @@
 <%@ Page Language="C#" MasterPageFile="~/themes/AddressList.master" Inherits="AddressList" %>
+<%@ Register TagPrefix="uc" TagName="searchBar" Src="~/include/include_searchBar.ascx" %>
+<asp:Content ContentPlaceHolderID="cphSideBar" runat="server">
+    <uc:searchBar ID="searchBar" runat="server" />
+</asp:Content>
 <asp:Content ContentPlaceHolderID="cphContent" runat="server">
     <asp:GridView ID="gvAddressList" runat="server" AutoGenerateColumns="false">
         <Columns>
