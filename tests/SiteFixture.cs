@@ -20,6 +20,9 @@ public class SiteFixture : IDisposable
         Run("cp", "-r", Path.Combine(root, "web"), Site);
         foreach (var old in Directory.GetFiles(Path.Combine(Site, "App_Data"), "*.db*")) File.Delete(old);
         Sql(".read " + Path.Combine(Site, "App_Data", "AddressList.sql"));
+        // Stands in for the person who reads the check-code image: this copy only, never web/.
+        File.WriteAllText(Path.Combine(Site, "Admin", "Deep", "SetCheckCode.aspx"),
+            "<%@ Page Language=\"C#\" %><% Session[\"CheckCode\"] = Request.QueryString[\"code\"]; %>");
         var listener = new TcpListener(IPAddress.Loopback, 0);
         listener.Start();
         var port = ((IPEndPoint)listener.LocalEndpoint).Port;
@@ -42,6 +45,13 @@ public class SiteFixture : IDisposable
         Sql($"insert into tAddressList (fName, {field}) values ('{name}', '{value}'); select last_insert_rowid();");
 
     public Browser NewBrowser() => new Browser(BaseUrl);
+
+    public Browser Admin()
+    {
+        var browser = NewBrowser();
+        browser.LogIn("admin", "admin");
+        return browser;
+    }
 
     static string Run(string file, params string[] args)
     {
@@ -72,6 +82,14 @@ public class Browser
     }
 
     public HttpResponseMessage Get(string url) => Read(http.GetAsync(url).Result);
+
+    // Logs in through the real Login page, the check code set as a person who read the image types it.
+    public HttpResponseMessage LogIn(string user, string password, string typedCode = "1234")
+    {
+        Get("Admin/Deep/SetCheckCode.aspx?code=1234");
+        Get("Admin/Deep/Login.aspx");
+        return Post("Admin/Deep/Login.aspx", ("txtUserName", user), ("txtPassWord", password), ("txtChkcode", typedCode), ("btnLogin", "登录"));
+    }
 
     // Posts the form of the page last read, its hidden fields and the given ones, to the given page.
     public HttpResponseMessage Post(string url, params (string name, string value)[] fields)
