@@ -23,7 +23,7 @@ public class admin_adminUser_adminUser_update : System.Web.UI.Page
 	{
 		if (Request.QueryString["id"] == null)
 		{
-			Response.Redirect("guestBook.aspx");
+			Response.Redirect("adminUser_Manage.aspx");
 		}
 		if (!IsPostBack)
 		{
