@@ -1,5 +1,7 @@
+using System.Web.UI.WebControls;
+
 public partial class AddressList
 {
-    protected global::System.Web.UI.WebControls.GridView gvAddressList;
-    protected global::System.Web.UI.WebControls.Literal lt_AD;
+    protected GridView gvAddressList;
+    protected Literal lt_AD;
 }

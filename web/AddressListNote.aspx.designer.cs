@@ -1,5 +1,7 @@
+using System.Web.UI.WebControls;
+
 public partial class AddressListNote
 {
-    protected global::System.Web.UI.WebControls.DetailsView dvAddressList;
-    protected global::System.Web.UI.WebControls.Literal lt_AD;
+    protected DetailsView dvAddressList;
+    protected Literal lt_AD;
 }
