@@ -72,13 +72,12 @@ public class SiteFixture : IDisposable
 // Speaks HTTP as a browser does: keeps cookies, posts a form back with its hidden fields.
 public class Browser
 {
-    public readonly CookieContainer Cookies = new CookieContainer();
     readonly HttpClient http;
     public string Page = "";
 
     public Browser(string baseUrl)
     {
-        http = new HttpClient(new HttpClientHandler { CookieContainer = Cookies, AllowAutoRedirect = false }) { BaseAddress = new Uri(baseUrl) };
+        http = new HttpClient(new HttpClientHandler { CookieContainer = new CookieContainer(), AllowAutoRedirect = false }) { BaseAddress = new Uri(baseUrl) };
     }
 
     public HttpResponseMessage Get(string url) => Read(http.GetAsync(url).Result);
