@@ -27,6 +27,12 @@ public class LoginTests(SiteFixture site)
         Assert.Contains("用户名或密码错误，登陆不成功！！！", browser.Page);
         browser.LogIn("admin", "admin", "4321");
         Assert.Contains("验证码错误！！！", browser.Page);
+        browser.LogIn("admin", "wrong", "4321");
+        Assert.Contains("验证码错误！！！", browser.Page);
+        var noImage = site.NewBrowser();
+        noImage.Get("Admin/Deep/Login.aspx");
+        noImage.Post("Admin/Deep/Login.aspx", ("txtUserName", "admin"), ("txtPassWord", "admin"), ("txtChkcode", "1234"), ("btnLogin", "登录"));
+        Assert.Contains("验证码错误！！！", noImage.Page);
         var response = browser.Get("Admin/Deep/DeepManage/manage.aspx");
         Assert.Equal(HttpStatusCode.Found, response.StatusCode);
         Assert.StartsWith("/Admin/Deep/Login.aspx?ReturnUrl=", response.Headers.Location.OriginalString);

@@ -37,9 +37,9 @@ public class Admin_Deep_Login : System.Web.UI.Page, System.Web.SessionState.IReq
         cmSelect.Parameters.AddWithValue("@fpassword", passWord);
         OleDbDataReader dr = cmSelect.ExecuteReader();
 
-        if (dr.Read() == true)
+        if (txtChkcode.Text != (string)Session["CheckCode"] || dr.Read() == true)   // 验证码错误时不查用户名和密码
         {
-            if (txtChkcode.Text == Session["CheckCode"].ToString())
+            if (txtChkcode.Text == (string)Session["CheckCode"])
             {
                 Session["adminName"] = txtUserName.Text;
                 OKInfo.Text = "登陆成功！！！";
