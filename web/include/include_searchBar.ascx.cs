@@ -23,8 +23,7 @@ public class include_include_searchBar :System.Web.UI.UserControl
     }
     protected void btn_search_Click(object sender, EventArgs e)
     {
-        GridView source = new GridView();
-        source = (GridView)Parent.Page.Master.FindControl("cphContent").FindControl("gvAddressList");
+        GridView source = (GridView)Parent.Page.Master.FindControl("cphContent").FindControl("gvAddressList");
         string connection = System.Web.Configuration.WebConfigurationManager.ConnectionStrings["connStr"].ConnectionString;
         OleDbConnection con = new OleDbConnection(connection);
         con.Open();
