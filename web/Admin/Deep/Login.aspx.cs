@@ -27,7 +27,7 @@ public class Admin_Deep_Login : System.Web.UI.Page, System.Web.SessionState.IReq
     protected void btnLogin_Click(object sender, EventArgs e)
     {
         string userName = txtUserName.Text.Replace(" ", "").Replace("'", "");
-        string passWord = FormsAuthentication.HashPasswordForStoringInConfigFile(txtPassWord.Text.Replace(" ", "").ToString(), "MD5");
+        string passWord = FormsAuthentication.HashPasswordForStoringInConfigFile(txtPassWord.Text.Replace(" ", ""), "MD5");
         string strConn = System.Web.Configuration.WebConfigurationManager.ConnectionStrings["connStr"].ConnectionString;
         OleDbConnection cn = new OleDbConnection(strConn);
         cn.Open();

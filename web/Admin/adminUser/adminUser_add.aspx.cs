@@ -26,7 +26,7 @@ public class admin_adminUser_adminUser_add : System.Web.UI.Page
 		if (this.Page.IsValid)
 		{
 			string adminName = txtAdminName.Text;	// 获取数据
-			string adminPassword= FormsAuthentication.HashPasswordForStoringInConfigFile(txtPassword.Text.ToString(), "MD5");	// 加密
+			string adminPassword= FormsAuthentication.HashPasswordForStoringInConfigFile(txtPassword.Text, "MD5");	// 加密
 			string connStr = WebConfigurationManager.ConnectionStrings["connStr"].ConnectionString;
 			OleDbConnection conn = new OleDbConnection(connStr);
 			conn.Open();

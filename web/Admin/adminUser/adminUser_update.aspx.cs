@@ -51,7 +51,7 @@ public class admin_adminUser_adminUser_update : System.Web.UI.Page
 		{
 			string newAdminName = txtAdminName.Text;
 			string newAdminPassword = txtPassword.Text;
-			newAdminPassword = FormsAuthentication.HashPasswordForStoringInConfigFile(newAdminPassword.ToString(), "MD5");
+			newAdminPassword = FormsAuthentication.HashPasswordForStoringInConfigFile(newAdminPassword, "MD5");
 			string UpdateID = id.Value;
 			string connStr = WebConfigurationManager.ConnectionStrings["connStr"].ConnectionString;
 			OleDbConnection conn = new OleDbConnection(connStr);
