@@ -44,21 +44,21 @@ public partial class Admin_Do_AddressList_AddressList_Manage : System.Web.UI.Pag
     protected void btnDel_Click(object sender, EventArgs e)
     {
 
-        string fid = "";
+        string placeholders = "";
         ArrayList fids = new ArrayList();
         for (int i = 0; i < GVaddressList.Rows.Count; i++)
         {
             if (((CheckBox)GVaddressList.Rows[i].FindControl("cbDel")).Checked)
             {
-                fid += "?,";
+                placeholders += "?,";
                 fids.Add(GVaddressList.DataKeys[i].Value);
             }
         }
-        if (fid != "")
+        if (placeholders != "")
         {
             OleDbConnection conn = new OleDbConnection(connStr);
             conn.Open();
-            string sqlStr = "delete from tAddressList where fid in (" + fid.TrimEnd(',') + ")";
+            string sqlStr = "delete from tAddressList where fid in (" + placeholders.TrimEnd(',') + ")";
             OleDbCommand cmd = new OleDbCommand(sqlStr, conn);
             foreach (object key in fids)
             {
