@@ -28,10 +28,10 @@ public class admin_adminUser_adminUser_Manage : System.Web.UI.Page
 		
 	}
     
-	protected string isDelete(object vo, object id)
+	protected string isDelete(object userName, object id)
 	{
 		string resu = "";
-		string adminName = vo.ToString();
+		string adminName = userName.ToString();
 		if (adminName.Equals(HttpContext.Current.User.Identity.Name))
 		{  
 			// 不许删除自己
